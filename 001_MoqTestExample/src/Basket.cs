@@ -53,7 +53,7 @@ namespace MoqTestExample
             using (var client = new WebClient())
             {
                 // A network or HTTP failure here throws, and the client is still disposed.
-                result = client.DownloadString("http://api.hostip.info/get_html.php?ip=" +
+                result = client.DownloadString((System.Environment.GetEnvironmentVariable("HOSTIP_URL") ?? "http://api.hostip.info") + "/get_html.php?ip=" +
                                         ipAddress + "&position=true");
             }
             return result;
