@@ -1,4 +1,4 @@
-#:project ../001_MoqTestExample/MoqTestExample.csproj
+#:project ../MoqTestExample/MoqTestExample.csproj
 using System.Globalization;
 using MoqTestExample.DataAccess;
 
